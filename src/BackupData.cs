@@ -175,8 +175,8 @@ namespace DataBackupUtility
 				return true;
 			}
 
-			// With the full database backup, every SQL location below the BVM files folder is
-			// exported. The server is that of the checked SQL locations, else of those.
+			// The checked SQL locations are judged and exported; with the full database backup and
+			// none checked, every SQL location below the BVM files folder.
 			var exportLocations = (arguments.BackupAll) ? BVM_Data.GetBVMLocations(_BVMFilesPath, _Strings).Where(x => x.IsSQLLocation).ToList() : checkedSQLLocations;
 			var serverLocations = (checkedSQLLocations.Count > 0) ? checkedSQLLocations : exportLocations;
 
@@ -200,7 +200,7 @@ namespace DataBackupUtility
 						state = SqlCmdExport(serverLocations.Select(x => x.SQLServer).FirstOrDefault() ?? ".", tempFolder) ? ExportSQLState.DONE : ExportSQLState.BVM_MERGE_EXPORT;
 						break;
 					case ExportSQLState.BVM_MERGE_EXPORT:
-						if (!MergeBVMExport(exportLocations, arguments.SQLConfigFile, tempFolder))
+						if (!MergeBVMExport(serverLocations, arguments.SQLConfigFile, tempFolder))
 						{
 							return false;
 						}

@@ -15,9 +15,13 @@ namespace DataBackupUtility.Tests
 		/// Runs BackupAllData on a BackgroundWorker with the arguments that StartDataBackup builds
 		/// from the checked rows, and gives its result and the names in the zip.
 		/// </summary>
-		static bool RunBackup(DirectoryInfo bvm4Data, bool backupAll, bool locations, bool cancel, out List<string> entries)
+		static bool RunBackup(DirectoryInfo bvm4Data, bool backupAll, bool locations, bool cancel, out List<string> entries, string addedLocation = null)
 		{
 			var selectedLocationFiles = (locations) ? BVM_Data.GetBVMLocations(bvm4Data, TestFolder.Strings) : new List<BVMFile>();
+			if (addedLocation != null)
+			{
+				selectedLocationFiles.Add(BVM_Data.BuildBVMData(new FileInfo(addedLocation), TestFolder.Strings));
+			}
 			var selectedExtraFiles = new List<FileInfo> { new FileInfo(Path.Combine(bvm4Data.FullName, "Docs", "notes.txt")) };
 			string saveLocation = Path.Combine(bvm4Data.Parent.FullName, "backup.zip");
 			var arguments = new ExecutionArguments(selectedLocationFiles, selectedExtraFiles, Path.Combine(bvm4Data.FullName, "SQL.cfg"), saveLocation, backupAll);
@@ -100,6 +104,13 @@ namespace DataBackupUtility.Tests
 			bvm4Data = TestFolder.Create("db-server");
 			Assert.True(RunBackup(bvm4Data, true, false, false, out entries));
 			Assert.Equal(new[] { "Files/notes.txt", "Main_7.export" }, entries);
+
+			// A checked SQL location added from outside the BVM files folder is exported too.
+			bvm4Data = TestFolder.Create("db-server");
+			string remote = Path.Combine(bvm4Data.Parent.FullName, "Remote", "Remote.bvm");
+			TestFolder.WriteBVM(remote, "Name=Remote Site\r\nVersion=4.0.1\r\nSQL=True\r\nLocationID=9\r\nServer=db-server\r\nPort=1433");
+			Assert.True(RunBackup(bvm4Data, true, true, false, out entries, remote));
+			Assert.Equal(new[] { "Files/notes.txt", "Main/Main.bvm", "Main_7.export", "Remote/Remote.bvm", "Remote_9.export", "Shop/Shop.bvm", "Shop/Shop.mdb" }, entries);
 		}
 	}
 }
