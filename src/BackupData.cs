@@ -330,7 +330,7 @@ namespace DataBackupUtility
 					}
 				}
 			}
-			if (cancelled)
+			if (cancelled || _Worker.CancellationPending)
 			{
 				File.Delete(saveLocation);
 				return false;

@@ -12,10 +12,22 @@ namespace DataBackupUtility.Tests
 	public class BackupDataTests
 	{
 		/// <summary>
-		/// Runs BackupAllData on a BackgroundWorker with the arguments that StartDataBackup builds
-		/// from the checked rows, and gives its result and the names in the zip.
+		/// Hands each progress report to ProgressChanged at once, on the worker's thread.
 		/// </summary>
-		static bool RunBackup(DirectoryInfo bvm4Data, bool backupAll, bool locations, bool cancel, out List<string> entries, string addedLocation = null)
+		class InlineContext : SynchronizationContext
+		{
+			public override void Post(SendOrPostCallback d, object state)
+			{
+				d(state);
+			}
+		}
+
+		/// <summary>
+		/// Runs BackupAllData on a BackgroundWorker with the arguments that StartDataBackup builds
+		/// from the checked rows, and gives its result and the names in the zip. Cancel is asked
+		/// for as soon as a progress report starts with cancelAt.
+		/// </summary>
+		static bool RunBackup(DirectoryInfo bvm4Data, bool backupAll, bool locations, string cancelAt, out List<string> entries, string addedLocation = null)
 		{
 			var selectedLocationFiles = (locations) ? BVM_Data.GetBVMLocations(bvm4Data, TestFolder.Strings) : new List<BVMFile>();
 			if (addedLocation != null)
@@ -31,14 +43,17 @@ namespace DataBackupUtility.Tests
 			var finished = new ManualResetEventSlim();
 			bool result = false;
 			Exception error = null;
+			worker.ProgressChanged += (s, e) =>
+			{
+				if (cancelAt != null && ((string)e.UserState).StartsWith(cancelAt))
+				{
+					worker.CancelAsync();
+				}
+			};
 			worker.DoWork += (s, e) =>
 			{
 				try
 				{
-					if (cancel)
-					{
-						worker.CancelAsync();
-					}
 					result = backup.BackupAllData(arguments);
 				}
 				catch (Exception ex)
@@ -47,7 +62,10 @@ namespace DataBackupUtility.Tests
 				}
 				finished.Set();
 			};
+			var context = SynchronizationContext.Current;
+			SynchronizationContext.SetSynchronizationContext(new InlineContext());
 			worker.RunWorkerAsync();
+			SynchronizationContext.SetSynchronizationContext(context);
 			Assert.True(finished.Wait(60000));
 			Assert.Null(error);
 
@@ -67,7 +85,7 @@ namespace DataBackupUtility.Tests
 		{
 			DirectoryInfo bvm4Data = TestFolder.Create();
 			List<string> entries;
-			Assert.True(RunBackup(bvm4Data, false, true, false, out entries));
+			Assert.True(RunBackup(bvm4Data, false, true, null, out entries));
 			Assert.Equal(new[] { "Files/notes.txt", "Main/Main.bvm", "Main_7.export", "Shop/Shop.bvm", "Shop/Shop.mdb" }, entries);
 		}
 
@@ -76,7 +94,12 @@ namespace DataBackupUtility.Tests
 		{
 			DirectoryInfo bvm4Data = TestFolder.Create();
 			List<string> entries;
-			Assert.False(RunBackup(bvm4Data, false, true, true, out entries));
+			Assert.False(RunBackup(bvm4Data, false, true, "Backing up the locations", out entries));
+			Assert.False(File.Exists(Path.Combine(bvm4Data.Parent.FullName, "backup.zip")));
+
+			// A cancel while the last file is compressed leaves no zip either.
+			bvm4Data = TestFolder.Create();
+			Assert.False(RunBackup(bvm4Data, false, true, "Compressing file 5 of 5", out entries));
 			Assert.False(File.Exists(Path.Combine(bvm4Data.Parent.FullName, "backup.zip")));
 		}
 
@@ -87,12 +110,12 @@ namespace DataBackupUtility.Tests
 			DirectoryInfo bvm4Data = TestFolder.Create("db-server");
 			TestFolder.Write(Path.Combine(bvm4Data.FullName, "BVMData_Backup.bak"), "existing");
 			List<string> entries;
-			Assert.True(RunBackup(bvm4Data, true, false, false, out entries));
+			Assert.True(RunBackup(bvm4Data, true, false, null, out entries));
 			Assert.Equal(new[] { "BVMData_Backup.bak", "Files/notes.txt" }, entries);
 
 			// On this machine, sqlcmd writes the backup, told the file's path as a variable.
 			bvm4Data = TestFolder.Create("localhost\\SQLEXPRESS");
-			Assert.True(RunBackup(bvm4Data, true, false, false, out entries));
+			Assert.True(RunBackup(bvm4Data, true, false, null, out entries));
 			Assert.Equal(new[] { "BVMData_Backup.bak", "Files/notes.txt" }, entries);
 			using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(bvm4Data.Parent.FullName, "backup.zip")))
 			using (var reader = new StreamReader(zip.GetEntry("BVMData_Backup.bak").Open()))
@@ -102,14 +125,14 @@ namespace DataBackupUtility.Tests
 
 			// On another server, MergeBVM.exe exports every SQL location.
 			bvm4Data = TestFolder.Create("db-server");
-			Assert.True(RunBackup(bvm4Data, true, false, false, out entries));
+			Assert.True(RunBackup(bvm4Data, true, false, null, out entries));
 			Assert.Equal(new[] { "Files/notes.txt", "Main_7.export" }, entries);
 
 			// A checked SQL location added from outside the BVM files folder is exported too.
 			bvm4Data = TestFolder.Create("db-server");
 			string remote = Path.Combine(bvm4Data.Parent.FullName, "Remote", "Remote.bvm");
 			TestFolder.WriteBVM(remote, "Name=Remote Site\r\nVersion=4.0.1\r\nSQL=True\r\nLocationID=9\r\nServer=db-server\r\nPort=1433");
-			Assert.True(RunBackup(bvm4Data, true, true, false, out entries, remote));
+			Assert.True(RunBackup(bvm4Data, true, true, null, out entries, remote));
 			Assert.Equal(new[] { "Files/notes.txt", "Main/Main.bvm", "Main_7.export", "Remote/Remote.bvm", "Remote_9.export", "Shop/Shop.bvm", "Shop/Shop.mdb" }, entries);
 		}
 	}
