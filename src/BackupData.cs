@@ -330,7 +330,7 @@ namespace DataBackupUtility
 					}
 				}
 			}
-			if (cancelled || _Worker.CancellationPending)
+			if (_Worker.CancellationPending)
 			{
 				File.Delete(saveLocation);
 				return false;
