@@ -532,7 +532,7 @@ namespace DataBackupUtility
 		{
 			// AutoCheck is off on this checkbox, so its state is toggled here by hand. Every item
 			// then takes the new state.
-			bool isChecked = (chkboxSelectAll.CheckState == CheckState.Checked) ? true : false;
+			bool isChecked = chkboxSelectAll.CheckState == CheckState.Checked;
 			chkboxSelectAll.CheckState = (isChecked) ? CheckState.Unchecked : CheckState.Checked;
 
 			foreach (ListViewItem lvi in listviewFiles.Items)
