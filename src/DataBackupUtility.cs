@@ -645,7 +645,7 @@ namespace DataBackupUtility
 			// Start Backing up data
 			txtDetails.Clear();
 			// Runs if anything is checked, including only the full database backup.
-			if (((selectedLocationFiles.Count > 0 || selectedExtraFiles.Count > 0) | backupAll))
+			if (selectedLocationFiles.Count > 0 || selectedExtraFiles.Count > 0 || backupAll)
 			{
 				// First, prompt for save location
 				string backupSaveLocation = PromptForLocalSave();
