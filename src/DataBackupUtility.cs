@@ -635,7 +635,6 @@ namespace DataBackupUtility
 				{
 					bvm4SQLFile = configfileinfo.First().FullName;
 				}
-				configfileinfo = null;
 			}
 			catch (Exception ex)
 			{
