@@ -314,20 +314,15 @@ namespace DataBackupUtility
 			UpdateProgress(0, _Strings.GetString("DETAILS_COMPRESSING_DATA"), true);
 			// The rest of the progress is shared out among the files.
 			int remaining = _ProgressTotal - _ProgressCount;
-			bool cancelled = false;
 			File.Delete(saveLocation);
 			using (ZipArchive zip = ZipFile.Open(saveLocation, ZipArchiveMode.Create))
 			{
-				for (int i = 0; i < files.Length && !cancelled; i++)
+				for (int i = 0; i < files.Length && !_Worker.CancellationPending; i++)
 				{
-					cancelled = _Worker.CancellationPending;
-					if (!cancelled)
-					{
-						string entryName = files[i].Substring(tempFolder.Length + 1).Replace(Path.DirectorySeparatorChar, '/');
-						zip.CreateEntryFromFile(files[i], entryName);
-						int increment = remaining * (i + 1) / files.Length - remaining * i / files.Length;
-						UpdateProgress(increment, String.Format(_Strings.GetString("DETAILS_COMPRESSING_FILE_NUMBER"), i + 1, files.Length, entryName), true);
-					}
+					string entryName = files[i].Substring(tempFolder.Length + 1).Replace(Path.DirectorySeparatorChar, '/');
+					zip.CreateEntryFromFile(files[i], entryName);
+					int increment = remaining * (i + 1) / files.Length - remaining * i / files.Length;
+					UpdateProgress(increment, String.Format(_Strings.GetString("DETAILS_COMPRESSING_FILE_NUMBER"), i + 1, files.Length, entryName), true);
 				}
 			}
 			if (_Worker.CancellationPending)
